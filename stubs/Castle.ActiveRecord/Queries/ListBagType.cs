@@ -2,6 +2,7 @@
 // start as ArrayList; NHibernate 5 wraps a bag in a generic bag and can't cast an ArrayList to it,
 // so this collection type copies the list into the bag that NHibernate persists.
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using NHibernate.Collection;
 using NHibernate.Collection.Generic;
@@ -52,7 +53,7 @@ namespace Castle.ActiveRecord.Queries
 
         public object Instantiate(int anticipatedSize)
         {
-            return new ArrayList();
+            return new List<object>();
         }
     }
 }

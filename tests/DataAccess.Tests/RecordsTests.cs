@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using DataAccess;
+using NHibernate;
+using TransportObjects;
+using Xunit;
+
+namespace DataAccess.Tests
+{
+    [Collection("Database")]
+    public class RecordsTests
+    {
+        [Fact]
+        public void GenerateSchema_CreatesATableForEveryMappedRecord()
+        {
+            new DataAccessHelper().GenerateSchema();
+
+            Assert.Empty(PAISBO.FindAll());
+            Assert.Empty(MailMessageBO.FindAll());
+        }
+
+        [Fact]
+        public void Countries_AreSavedFoundListedAndDeleted()
+        {
+            PAISBO uno = new PAISBO { NOMBRE = "Panamá", INICIAL = "PA" };
+            PAISBO dos = new PAISBO { NOMBRE = "Honduras", INICIAL = "HN" };
+            uno.Save();
+            dos.Save();
+
+            Assert.Equal("Panamá", PAISBO.Find(uno.ID).NOMBRE);
+            Assert.Equal("HN", PAISBO.Find(dos.ID).INICIAL);
+            PAIS[] todos = PAISBO.ToPAISArray(PAISBO.FindAll());
+            Assert.Contains(todos, p => p.ID == uno.ID && p.NOMBRE == "Panamá");
+            Assert.Contains(todos, p => p.ID == dos.ID);
+
+            uno.Delete();
+            Assert.DoesNotContain(PAISBO.FindAll(), p => p.ID == uno.ID);
+        }
+
+        [Fact]
+        public void Save_OfARecordBuiltFromATransportObjectWithAKey_UpdatesThatRow()
+        {
+            PAISBO pais = new PAISBO { NOMBRE = "Nicaragua" };
+            pais.Save();
+            int antes = PAISBO.FindAll().Length;
+
+            PAIS to = PAISBO.Find(pais.ID).ToPAIS();
+            to.NOMBRE = "Nicaragua Norte";
+            new PAISBO(to).Save();
+
+            Assert.Equal("Nicaragua Norte", PAISBO.Find(pais.ID).NOMBRE);
+            Assert.Equal(antes, PAISBO.FindAll().Length);
+        }
+
+        [Fact]
+        public void Tarifa_LoadsASavedRowByKeyAndThrowsForAMissingKey()
+        {
+            PAISBO pais = new PAISBO { NOMBRE = "Guatemala" };
+            pais.Save();
+            TarifaBO tarifa = new TarifaBO { Peso = 2.5m, Precio = 12m, PAIS = pais, Automatico = true };
+            tarifa.Save();
+
+            Tarifa cargada = new TarifaBO(tarifa.IdTarifa);
+
+            Assert.Equal(12m, cargada.Precio);
+            Assert.Equal("Guatemala", cargada.PAIS.NOMBRE);
+            Assert.Throws<ObjectNotFoundException>(() => new TarifaBO(tarifa.IdTarifa + 1000));
+        }
+
+        [Fact]
+        public void MailMessage_IsSavedWithItsRecipientsAndReadBack()
+        {
+            MailAddressBO remitente = new MailAddressBO(new MailAddress { Address = "envios@example.com", Name = "Envios" });
+            remitente.Save();
+            MailMessage mensaje = new MailMessage { Subject = "Llegada", Body = "Su paquete llego", From = remitente };
+            mensaje.To.Add(new MailAddress { Address = "ana@example.com" });
+            mensaje.To.Add(new MailAddress { Address = "luis@example.com" });
+
+            MailMessageBO bo = mensaje;
+            bo.Save();
+            MailMessage leido = MailMessageBO.Find(bo.IdMailMessage);
+
+            Assert.Equal("Su paquete llego", leido.Body);
+            Assert.Equal("envios@example.com", leido.From.Address);
+            Assert.Equal(new[] { "ana@example.com", "luis@example.com" }, leido.To.Select(a => a.Address).OrderBy(a => a));
+        }
+
+        [Fact]
+        public void DataProvider_KeepsItsBytes()
+        {
+            DataProvider datos = new DataProvider { UserName = "ana", PropertyNames = "Tema:S:0:4:", PropertyValues = new byte[] { 1, 2, 250 }, LastUpdate = new DateTime(2026, 3, 1) };
+            DataProviderBO bo = datos;
+            bo.Save();
+
+            DataProviderCollection leidos = DataProviderBO.ToDataProviderCollection(DataProviderBO.FindAll());
+
+            DataProvider leido = Assert.Single(leidos, d => d.IdDataProvider == bo.IdDataProvider);
+            Assert.Equal(new byte[] { 1, 2, 250 }, leido.PropertyValues);
+            Assert.Equal("ana", leido.UserName);
+        }
+    }
+}
