@@ -40,7 +40,7 @@ namespace DataAccess
             set { _idImpuesto = value; }
         }
 
-        [BelongsTo("ID")]
+        [BelongsTo("PAI_ID")]
         public PAISBO PAIS
         {
             get { return _PAIS; }

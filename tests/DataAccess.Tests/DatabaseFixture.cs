@@ -1,4 +1,8 @@
+using System;
+using System.Data;
+using System.IO;
 using DataAccess;
+using Microsoft.Practices.EnterpriseLibrary.Data;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,6 +19,16 @@ namespace DataAccess.Tests
             DataAccessHelper helper = new DataAccessHelper();
             helper.Initialize();
             helper.GenerateSchema();
+            ApplySchemaSql();
+        }
+
+        public static void ApplySchemaSql()
+        {
+            Database db = DatabaseFactory.CreateDatabase();
+            string script = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Schema.sql"));
+            using (IDataReader dr = db.ExecuteReader(db.GetSqlStringCommand(script)))
+            {
+            }
         }
     }
 

@@ -11,12 +11,14 @@ namespace DataAccess.Tests
     public class RecordsTests
     {
         [Fact]
-        public void GenerateSchema_CreatesATableForEveryMappedRecord()
+        public void GenerateSchema_WorksAgainOnADatabaseThatHoldsTheObjectsOfSchemaSql()
         {
             new DataAccessHelper().GenerateSchema();
+            DatabaseFixture.ApplySchemaSql();
 
             Assert.Empty(PAISBO.FindAll());
             Assert.Empty(MailMessageBO.FindAll());
+            Assert.Empty(ConciliacionMensualBO.GetData());
         }
 
         [Fact]
