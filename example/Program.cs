@@ -33,3 +33,5 @@ foreach (ClienteBox c in ClienteBoxBO.ToClienteBoxArray(ClienteBoxBO.FindAll()))
     Console.WriteLine($"CLIENTE {c.ID}: {c.CODIGO} {c.NOMBRE} {c.APELLIDO1}, {c.PAIS.NOMBRE}, {c.ZONA.NOMBRE}");
 foreach (ConciliacionMensualBO cm in ConciliacionMensualBO.GetData())
     Console.WriteLine($"CONCILIACION {cm.IdConsolidacionMensual}: envio {cm.IdEnvio} {cm.NombreServicio} {cm.Monto} ({cm.Piezas} piezas, {cm.PesoTotal} kg, {cm.Fecha:yyyy-MM-dd})");
+foreach (System.Data.DataRow row in new CSBusinessLogic().GetFiltraPaquetes(envio.IdEnvio).Tables[0].Rows)
+    Console.WriteLine("PAQUETE " + string.Join(", ", row.ItemArray));

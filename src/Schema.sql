@@ -39,3 +39,46 @@ JOIN GuiaAereaMadre g ON g.IdguaAereaMadre = e.IdguaAereaMadre
 JOIN CLI_CLIENTE c ON c.ID = e.ID
 LEFT JOIN TipoEnvio t ON t.IdTipoEnvio = e.IdTipoEnvio
 WHERE g.FechaDespachoGuia IS NOT NULL;
+
+-- The stored procedures that CSDataAccess calls, as functions (the SQL Server stand-in runs
+-- SELECT * FROM name(...)); an empty string or 0 filters nothing.
+DROP FUNCTION IF EXISTS usp_GetPaquetesCliente(text, text, int);
+CREATE FUNCTION usp_GetPaquetesCliente(cliente text, courier text, numero int)
+RETURNS TABLE (IdEnvio int, Codigo varchar, Carrier varchar, Origen varchar, DescripcionProducto varchar,
+    Piezas int, PesoTotal numeric, FechaArribo timestamp) AS $$
+    SELECT e.IdEnvio, c.CODIGO, e.Carrier, e.Origen, e.DescripcionProducto, e.Piezas, e.PesoTotal, e.FechaArribo
+    FROM Envio e
+    JOIN CLI_CLIENTE c ON c.ID = e.ID
+    WHERE (cliente = '' OR c.CODIGO = cliente)
+        AND (courier = '' OR e.Carrier = courier)
+        AND (numero = 0 OR e.IdEnvio = numero)
+    ORDER BY e.IdEnvio
+$$ LANGUAGE sql STABLE;
+
+DROP FUNCTION IF EXISTS usp_GetFiltraPaquetes(text, int, text, text, text, text);
+CREATE FUNCTION usp_GetFiltraPaquetes(nombreCodigo text, numeroPaquete int, nombrePais text, proveedor text,
+    courier text, gateway text)
+RETURNS TABLE (IdEnvio int, Codigo varchar, Cliente varchar, Pais varchar, Origen varchar, Carrier varchar,
+    Piezas int, PesoTotal numeric, FechaArribo timestamp) AS $$
+    SELECT e.IdEnvio, c.CODIGO, c.NOMBRE, p.NOMBRE, e.Origen, e.Carrier, e.Piezas, e.PesoTotal, e.FechaArribo
+    FROM Envio e
+    JOIN CLI_CLIENTE c ON c.ID = e.ID
+    LEFT JOIN PAI_PAIS p ON p.ID = e.PAI_ID
+    WHERE (nombreCodigo = '' OR c.NOMBRE = nombreCodigo OR c.CODIGO = nombreCodigo)
+        AND (numeroPaquete = 0 OR e.IdEnvio = numeroPaquete)
+        AND (nombrePais = '' OR p.NOMBRE = nombrePais)
+        AND (proveedor = '' OR e.Origen = proveedor)
+        AND (courier = '' OR e.Carrier = courier)
+        AND (gateway = '' OR p.INICIAL = gateway)
+    ORDER BY e.IdEnvio
+$$ LANGUAGE sql STABLE;
+
+DROP FUNCTION IF EXISTS usp_GetPaqueteTracking(int);
+CREATE FUNCTION usp_GetPaqueteTracking(noPaquete int)
+RETURNS TABLE (IdTracking int, IdEnvio int, FechaEstado timestamp, Estado varchar) AS $$
+    SELECT t.IdTracking, t.IdEnvio, t.FechaEstado, s.Nombre
+    FROM TrackingEnvio t
+    LEFT JOIN EstadoEnvio s ON s.IdEstadoEnvio = t.IdEstadoEnvio
+    WHERE noPaquete = 0 OR t.IdEnvio = noPaquete
+    ORDER BY t.FechaEstado, t.IdTracking
+$$ LANGUAGE sql STABLE;
