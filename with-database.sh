@@ -19,7 +19,7 @@ if [ -z "$(psql_admin -c "SELECT 1 FROM pg_database WHERE datname = 'backend'")"
   psql_admin -c "ALTER DATABASE backend SET search_path = dbo, public"
   psql_admin -d backend < stubs/SqlServer/compat.sql
 fi
-dotnet build stubs/SqlServer -v q -nologo >/dev/null
+build=$(dotnet build stubs/SqlServer -v q -nologo 2>&1) || { echo "$build"; exit 1; }
 dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll >/dev/null &
 stand_in=$!
 trap 'kill $stand_in 2>/dev/null' EXIT
