@@ -171,7 +171,7 @@ namespace SqlServer
                     return Error("Parameter type 0x" + type.ToString("X2") + " is not supported");
                 }
             }
-            string function = string.Join(".", name.Trim('[', ']').Split('.').Select(part => "\"" + part.Trim('[', ']').ToLowerInvariant().Replace("\"", "\"\"") + "\""));
+            string function = string.Join(".", name.Split('.').Select(part => "\"" + part.Trim('[', ']').ToLowerInvariant().Replace("\"", "\"\"") + "\""));
             try
             {
                 using (NpgsqlConnection connection = new NpgsqlConnection(postgreSql))
