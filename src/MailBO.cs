@@ -8,7 +8,7 @@ namespace DataAccess
 
     /// <summary>
     /// One stored address row. The same table backs From, To, CC and BCC, and rows link back to
-    /// their message through IdMailMessage.
+    /// their message through IdMailMessage; Tipo tells which recipient list a row belongs to.
     /// </summary>
     [ActiveRecord("MailAddress")]
     public class MailAddressBO : ActiveRecordBase<MailAddressBO>
@@ -19,6 +19,7 @@ namespace DataAccess
         private string name;
         private MailMessageBO _mail;
         private bool _enviado;
+        private string _tipo;
 
         [PrimaryKey]
         public int IdMailAddress
@@ -49,6 +50,12 @@ namespace DataAccess
         {
             get { return _enviado; }
             set { _enviado = value; }
+        }
+        [Property]
+        public string Tipo
+        {
+            get { return _tipo; }
+            set { _tipo = value; }
         }
 
         public MailAddressBO() : base() { }
@@ -162,22 +169,22 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// To, CC and BCC map the same type with the same inverse key. Nothing in the mapping tells
-        /// them apart, so on reload they all read the same set of rows.
+        /// To, CC and BCC map the same type with the same inverse key; each reads only the rows
+        /// whose Tipo names it.
         /// </summary>
-        [HasMany(typeof(MailAddressBO), Inverse = true, Cascade = ManyRelationCascadeEnum.All)]
+        [HasMany(typeof(MailAddressBO), Inverse = true, Cascade = ManyRelationCascadeEnum.All, Where = "Tipo = 'To'")]
         public IList To
         {
             get { return _to; }
             set { _to = value; }
         }
-        [HasMany(typeof(MailAddressBO), Inverse = true, Cascade = ManyRelationCascadeEnum.All)]
+        [HasMany(typeof(MailAddressBO), Inverse = true, Cascade = ManyRelationCascadeEnum.All, Where = "Tipo = 'CC'")]
         public IList CC
         {
             get { return _cc; }
             set { _cc = value; }
         }
-        [HasMany(typeof(MailAddressBO), Inverse = true, Cascade = ManyRelationCascadeEnum.All)]
+        [HasMany(typeof(MailAddressBO), Inverse = true, Cascade = ManyRelationCascadeEnum.All, Where = "Tipo = 'BCC'")]
         public IList BCC
         {
             get { return _bcc; }
@@ -191,9 +198,9 @@ namespace DataAccess
         public MailMessageBO(TransportObjects.MailMessage message)
         {
             this.Subject = message.Subject;
-            // ASCII encoding turns every non-ASCII character into '?', so accented text does not
-            // survive the round trip. A null Body throws ArgumentNullException.
-            this.Body = Encoding.ASCII.GetBytes(message.Body);
+            // The body is stored as UTF-8, so accented text survives the round trip. A null Body
+            // throws ArgumentNullException.
+            this.Body = Encoding.UTF8.GetBytes(message.Body);
             this.Priority = message.Priority;
             this.IdMailMessage = message.IdMailMessage;
             this.Instance = message.Instance;
@@ -203,16 +210,16 @@ namespace DataAccess
             this.From = message.From;
 
             // Each recipient list may be null and is then skipped; every recipient row is tied to
-            // this message.
+            // this message and marked with its list.
             if (message.To != null)
                 foreach (TransportObjects.MailAddress email in message.To)
-                    this.To.Add(new MailAddressBO(email, this));
+                    this.To.Add(new MailAddressBO(email, this) { Tipo = "To" });
             if (message.CC != null)
                 foreach (TransportObjects.MailAddress email in message.CC)
-                    this.CC.Add(new MailAddressBO(email, this));
+                    this.CC.Add(new MailAddressBO(email, this) { Tipo = "CC" });
             if (message.Bcc != null)
                 foreach (TransportObjects.MailAddress email in message.Bcc)
-                    this.BCC.Add(new MailAddressBO(email, this));
+                    this.BCC.Add(new MailAddressBO(email, this) { Tipo = "BCC" });
 
         }
 
@@ -222,7 +229,7 @@ namespace DataAccess
             ret.Subject = this.Subject;
             // Throws if Body is null, which a record built with the parameterless constructor has
             // until it is set.
-            ret.Body = Encoding.ASCII.GetString(this.Body, 0, this.Body.Length);
+            ret.Body = Encoding.UTF8.GetString(this.Body, 0, this.Body.Length);
             ret.From = this.From;
             ret.IdMailMessage = this.IdMailMessage;
             ret.Instance = this.Instance;

@@ -89,6 +89,7 @@ namespace Castle.ActiveRecord
                         new XAttribute("inverse", hasMany.Inverse ? "true" : "false"),
                         new XAttribute("cascade", hasMany.Cascade == ManyRelationCascadeEnum.All ? "all" : "none"),
                         new XAttribute("lazy", "false"),
+                        hasMany.Where != null ? new XAttribute("where", hasMany.Where) : null,
                         new XAttribute("collection-type", ClassName(typeof(Queries.ListBagType))),
                         new XElement(Hbm + "key", new XAttribute("column", KeyColumn(hasMany.MapType, type))),
                         new XElement(Hbm + "one-to-many", new XAttribute("class", ClassName(hasMany.MapType)))));

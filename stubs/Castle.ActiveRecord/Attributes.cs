@@ -54,5 +54,6 @@ namespace Castle.ActiveRecord
         public Type MapType { get; }
         public bool Inverse { get; set; }
         public ManyRelationCascadeEnum Cascade { get; set; }
+        public string Where { get; set; }
     }
 }

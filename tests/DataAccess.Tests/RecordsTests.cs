@@ -74,17 +74,21 @@ namespace DataAccess.Tests
         {
             MailAddressBO remitente = new MailAddressBO(new MailAddress { Address = "envios@example.com", Name = "Envios" });
             remitente.Save();
-            MailMessage mensaje = new MailMessage { Subject = "Llegada", Body = "Su paquete llego", From = remitente };
+            MailMessage mensaje = new MailMessage { Subject = "Llegada", Body = "Su paquete llegó", From = remitente };
             mensaje.To.Add(new MailAddress { Address = "ana@example.com" });
             mensaje.To.Add(new MailAddress { Address = "luis@example.com" });
+            mensaje.CC.Add(new MailAddress { Address = "eva@example.com" });
+            mensaje.Bcc.Add(new MailAddress { Address = "auditoria@example.com" });
 
             MailMessageBO bo = mensaje;
             bo.Save();
             MailMessage leido = MailMessageBO.Find(bo.IdMailMessage);
 
-            Assert.Equal("Su paquete llego", leido.Body);
+            Assert.Equal("Su paquete llegó", leido.Body);
             Assert.Equal("envios@example.com", leido.From.Address);
             Assert.Equal(new[] { "ana@example.com", "luis@example.com" }, leido.To.Select(a => a.Address).OrderBy(a => a));
+            Assert.Equal(new[] { "eva@example.com" }, leido.CC.Select(a => a.Address));
+            Assert.Equal(new[] { "auditoria@example.com" }, leido.Bcc.Select(a => a.Address));
         }
 
         [Fact]
