@@ -383,14 +383,15 @@ namespace DataAccess
             TIPODOCUMENTOBO tt = new TIPODOCUMENTOBO(t);
 
             // The subquery casts every IDENTIFICACION in the country to int, so it fails on any
-            // value that cannot be converted. IsNull turns an empty country into 0.
+            // value that cannot be converted. IsNull turns an empty country into 0. The maximum is
+            // compared as text, so identifications outside the country are never converted.
             string query = @"
             SELECT ID,PAI_ID,IDENTIFICACION,TIPOIDENTIFICADOR,NOMBRE,APELLIDO1,
             APELLIDO2,DIRECCION,CREO,MODIFICO,FECHACREO,FECHAMODIFICO,CODIGO,NOMBRECOMPLETO,
             COMPANNIA,ARE_ID,ZON_ID,Tmp,FACTURABLE,COMPLEMENTO,CAMBIA,SINCRONIZADO,ENVIOAEREO,
             ENVIOMARITIMO,NUMERODOCUMENTO,TIPODOCUMENTO,password
             FROM CLI_CLIENTE
-            WHERE IDENTIFICACION = (Select IsNull(Max(Cast(Identificacion As Int)), 0)
+            WHERE PAI_ID = @IdPais AND IDENTIFICACION = (Select Cast(IsNull(Max(Cast(Identificacion As Int)), 0) As Varchar)
               From Cli_Cliente 
               Where Pai_Id = @IdPais)";
 

@@ -57,6 +57,7 @@ namespace DataAccess.Tests
             PAISBO otro = new PAISBO { NOMBRE = "Panamá" };
             otro.Save();
             new ClienteBoxBO { NOMBRE = "Eva", IDENTIFICACION = "99", PAIS = otro }.Save();
+            new ClienteBoxBO { NOMBRE = "Olga", IDENTIFICACION = "12", PAIS = otro }.Save();
 
             ClienteBoxBO[] max = ClienteBoxBO.getMaxCliente(pais.ToPAIS(), new AREA(), new ZONA(), new TIPODOCUMENTO());
 
