@@ -251,9 +251,10 @@ namespace DataAccess
 					pf._tipoEnvio = DataHelper.GetValue<string>(dr["TipoEnvio"]);
 					pf._servicio = DataHelper.GetValue<string>(dr["Nombre"]);
 					pf._ID = DataHelper.GetValue<int>(dr["PAI_ID"]);
-					// Both ends are exclusive: with fechaInicio 1 March 00:00 and fechaFinal 31
-					// March 00:00, a row dispatched exactly at either instant is dropped.
-					if (pf._fechaDespacho > fechaInicio && pf._fechaDespacho < fechaFinal)
+					// The start is inclusive and the end exclusive: with fechaInicio 1 March 00:00
+					// and fechaFinal 31 March 00:00, a row dispatched on 1 March is kept and one
+					// dispatched exactly at 31 March 00:00 is dropped.
+					if (pf._fechaDespacho >= fechaInicio && pf._fechaDespacho < fechaFinal)
 					{
 						respuesta.Add(pf);
 					}

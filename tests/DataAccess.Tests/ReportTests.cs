@@ -80,19 +80,22 @@ namespace DataAccess.Tests
         }
 
         [Fact]
-        public void ProformaFactura_ReturnsTheShipmentsDispatchedStrictlyBetweenTheDates()
+        public void ProformaFactura_ReturnsTheShipmentsDispatchedFromTheStartDateUntilBeforeTheEndDate()
         {
+            GuiaAereaMadreBO primero = new GuiaAereaMadreBO { NroGuiaMadre = "MAWB-1", FechaDespachoGuia = new DateTime(2026, 3, 1) };
+            primero.Save();
             GuiaAereaMadreBO marzo = new GuiaAereaMadreBO { NroGuiaMadre = "MAWB-3", FechaDespachoGuia = new DateTime(2026, 3, 10) };
             marzo.Save();
             GuiaAereaMadreBO abril = new GuiaAereaMadreBO { NroGuiaMadre = "MAWB-4", FechaDespachoGuia = new DateTime(2026, 4, 1) };
             abril.Save();
+            NuevoEnvio(new DateTime(2026, 2, 27), primero, 3m);
             NuevoEnvio(new DateTime(2026, 3, 6), marzo, 10m, 2.5m);
             NuevoEnvio(new DateTime(2026, 3, 20), abril, 7m);
 
             ProformaFacturaBO[] filas = ProformaFacturaBO.GetData(new DateTime(2026, 3, 1), new DateTime(2026, 4, 1));
 
-            ProformaFactura fila = Assert.Single(filas).ToProformaFactura();
-            Assert.Equal("MAWB-3", fila.GuiaAreaMadre);
+            Assert.Equal(new[] { "MAWB-1", "MAWB-3" }, filas.Select(f => f.GuiaAreaMadre).OrderBy(g => g));
+            ProformaFactura fila = filas.Single(f => f.GuiaAreaMadre == "MAWB-3").ToProformaFactura();
             Assert.Equal(12.5m, fila.Monto);
             Assert.Equal(4, fila.DiasStock);
             Assert.Equal("CR-7", fila.NROCASILLERO);
