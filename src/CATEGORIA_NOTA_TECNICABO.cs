@@ -55,7 +55,7 @@ namespace DataAccess
         }
 
         /// <summary>
-        /// Fills only the key and the note. The category is not placed on the transfer object.
+        /// Fills the key, the note and the category, each link only when present.
         /// </summary>
         public TransportObjects.CATEGORIA_NOTA_TECNICA ToCATEGORIA_NOTA_TECNICA()
         {
@@ -63,6 +63,8 @@ namespace DataAccess
             to.idCategoria_NOTA_TECNICA = this.idCategoria_NOTA_TECNICA;
             if (this.NOTA_TECNICA != null)
                 to.NOTA_TECNICA = this.NOTA_TECNICA.ToNOTA_TECNICA();
+            if (this.Categoria != null)
+                to.Categoria = this.Categoria.ToCategoria();
             return to;
         }
 

@@ -179,9 +179,12 @@ namespace DataAccess
             a.CostoPieza = this.CostoPieza;
             a.IdEnvioDetalle = this.IdEnvioDetalle;
             a.NumPieza = this.NumPieza;
-            // Dereferences IdEnvio with no null check, so a detail with no parent shipment throws
-            // here. The false argument is passed straight to ToEnvio.
-            a.IdEnvio = IdEnvio.ToEnvio(false);
+            // A detail with no parent shipment leaves IdEnvio null. The false argument is passed
+            // straight to ToEnvio.
+            if (IdEnvio != null)
+            {
+                a.IdEnvio = IdEnvio.ToEnvio(false);
+            }
             return a;
         }
 

@@ -71,16 +71,18 @@ namespace DataAccess
             ia.IdImpuestoAduanal = IdImpuestoAduanal;
             ia.Concepto = Concepto;
             ia.Monto = Monto;
-            // No null check here, so a charge with no shipment throws NullReferenceException.
-            // Passing false asks ToEnvio to leave out its collections, so converting a charge does
-            // not pull in the whole shipment graph.
-            ia.Envio = Envio.ToEnvio(false);
+            // A charge with no shipment leaves Envio null. Passing false asks ToEnvio to leave out
+            // its collections, so converting a charge does not pull in the whole shipment graph.
+            if (Envio != null)
+            {
+                ia.Envio = Envio.ToEnvio(false);
+            }
             return ia;
         }
 
         /// <summary>
-        /// Both list helpers return an empty result for a null input; each item still needs a
-        /// shipment, see ToImpuestoAduanal.
+        /// Both list helpers return an empty result for a null input; each item goes through
+        /// ToImpuestoAduanal.
         /// </summary>
         public static ImpuestoAduanal[] ToImpuestoAduanalArray(ImpuestoAduanalBO[] array)
         {

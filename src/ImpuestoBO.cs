@@ -75,15 +75,16 @@ namespace DataAccess
             i.PorcentajeImpuesto = PorcentajeImpuesto;
             i.Nombre = Nombre;
             i.Estado = Estado;
-            // Unlike the constructor there is no null guard, so a tax row with no country throws
-            // NullReferenceException here.
-            i.PAIS = PAIS.ToPAIS();
+            // As in the constructor, a tax row with no country leaves PAIS null.
+            if (PAIS != null)
+            {
+                i.PAIS = PAIS.ToPAIS();
+            }
             return i;
         }
 
         /// <summary>
-        /// Returns an empty array for null input; each element goes through ToImpuesto and so needs
-        /// a country.
+        /// Returns an empty array for null input; each element goes through ToImpuesto.
         /// </summary>
         public static Impuesto[] ToImpuestoArray(ImpuestoBO[] array)
         {

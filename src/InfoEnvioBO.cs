@@ -147,10 +147,15 @@ namespace DataAccess
             ie.IdInfoEnvio = IdInfoEnvio;
             ie.Completo = Completo;
             ie.PesoVolumetrico = PesoVolumetrico;
-            // Cliente and TipoEnvio are converted without null checks, so a shipment missing
-            // either one throws here even though the constructor accepts them as optional.
-            ie.Cliente = Cliente.ToClienteBox();
-            ie.TipoEnvio = TipoEnvio.ToTipoEnvio();
+            // Cliente and TipoEnvio are optional, as in the constructor.
+            if (Cliente != null)
+            {
+                ie.Cliente = Cliente.ToClienteBox();
+            }
+            if (TipoEnvio != null)
+            {
+                ie.TipoEnvio = TipoEnvio.ToTipoEnvio();
+            }
             // Children call back with false so a child's parent copy carries no lists; this stops
             // endless recursion between shipment and its details.
             if (includeCollections)

@@ -80,8 +80,11 @@ namespace DataAccess
             ied.Largo = Largo;
             ied.NumPieza = NumPieza;
             // Parent converted without collections so it does not loop back into this detail. A
-            // detail with no parent throws here.
-            ied.InfoEnvio = InfoEnvio.ToInfoEnvio(false);
+            // detail with no parent leaves InfoEnvio null.
+            if (InfoEnvio != null)
+            {
+                ied.InfoEnvio = InfoEnvio.ToInfoEnvio(false);
+            }
             ied.PesoVolumetrico = PesoVolumetrico;
             return ied;
         }

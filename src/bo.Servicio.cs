@@ -125,8 +125,7 @@ namespace DataAccess
         #region Cast
 
         /// <summary>
-        /// Unlike the constructor, this expects PAIS to be set and throws a NullReferenceException
-        /// when it is null.
+        /// As in the constructor, a service without a country leaves PAIS null.
         /// </summary>
         public Servicio ToServicio()
         {
@@ -140,7 +139,10 @@ namespace DataAccess
             servicio.PagoProveedor = this.PagoProveedor;
             servicio.Sistema = this.Sistema;
             servicio.CobroCliente = this.CobroCliente;
-            servicio.PAIS = this.PAIS.ToPAIS();
+            if (this.PAIS != null)
+            {
+                servicio.PAIS = this.PAIS.ToPAIS();
+            }
 
             return servicio;
         }

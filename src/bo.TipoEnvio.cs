@@ -76,8 +76,7 @@ namespace DataAccess
         #region Cast
 
         /// <summary>
-        /// PAIS is not copied to the transport object, so callers get shipment types without their
-        /// country.
+        /// PAIS is copied to the transport object when present.
         /// </summary>
         public TipoEnvio ToTipoEnvio()
         {
@@ -86,6 +85,10 @@ namespace DataAccess
             te.IdTipoEnvio = this.IdTipoEnvio;
             te.Nombre = this.Nombre;
             te.Estado = this.Estado;
+            if (this.PAIS != null)
+            {
+                te.PAIS = this.PAIS.ToPAIS();
+            }
 
             return te;
         }

@@ -92,6 +92,39 @@ namespace DataAccess.Tests
         }
 
         [Fact]
+        public void Conversions_CopyTheLinksOfALoadedRecord()
+        {
+            PAISBO pais = new PAISBO { NOMBRE = "Chile" };
+            pais.Save();
+            TipoEnvioBO tipo = new TipoEnvioBO { Nombre = "Maritimo", PAIS = pais };
+            tipo.Save();
+            CategoriaBO categoria = new CategoriaBO { Nombre = "Repuestos", PAIS = pais };
+            categoria.Save();
+            NOTA_TECNICABO nota = new NOTA_TECNICABO { NUMERO_NT = 41 };
+            nota.Save();
+            CATEGORIA_NOTA_TECNICABO enlace = new CATEGORIA_NOTA_TECNICABO { NOTA_TECNICA = nota, Categoria = categoria };
+            enlace.Save();
+
+            CATEGORIA_NOTA_TECNICA leido = CATEGORIA_NOTA_TECNICABO.Find(enlace.idCategoria_NOTA_TECNICA).ToCATEGORIA_NOTA_TECNICA();
+
+            Assert.Equal("Repuestos", leido.Categoria.Nombre);
+            Assert.Equal(41, leido.NOTA_TECNICA.NUMERO_NT);
+            Assert.Equal("Chile", TipoEnvioBO.Find(tipo.IdTipoEnvio).ToTipoEnvio().PAIS.NOMBRE);
+        }
+
+        [Fact]
+        public void Conversions_LeaveAMissingLinkNull()
+        {
+            Assert.Null(new EnvioDetalleBO(new EnvioDetalle { NumPieza = 1 }).ToEnvioDetalle().IdEnvio);
+            Assert.Null(new ImpuestoBO(new Impuesto { Nombre = "IVA" }).ToImpuesto().PAIS);
+            Assert.Null(new ServicioBO(new Servicio { Nombre = "Flete" }).ToServicio().PAIS);
+            Assert.Null(new ImpuestoAduanalBO(new ImpuestoAduanal { Concepto = "DAI" }).ToImpuestoAduanal().Envio);
+            InfoEnvio info = new InfoEnvioBO(new InfoEnvio { NumeroReferencia = "R-2" }).ToInfoEnvio();
+            Assert.Null(info.Cliente);
+            Assert.Null(info.TipoEnvio);
+        }
+
+        [Fact]
         public void DataProvider_KeepsItsBytes()
         {
             DataProvider datos = new DataProvider { UserName = "ana", PropertyNames = "Tema:S:0:4:", PropertyValues = new byte[] { 1, 2, 250 }, LastUpdate = new DateTime(2026, 3, 1) };
