@@ -11,22 +11,26 @@ namespace DataAccess
     public class DataAccessHelper
     {
         /// <summary>
-        /// Shared flag with no lock; two threads calling Initialize at the same time can both see
-        /// it as false.
+        /// Shared flag, read and set under _lock so that two threads calling Initialize at the same
+        /// time start the framework once.
         /// </summary>
         public static bool _initialized;
+        private static readonly object _lock = new object();
 
         public void Initialize()
         {
             try
             {
-                if (!_initialized)
+                lock (_lock)
                 {
-                    // A missing or differently typed section leaves source null, which is passed
-                    // on to the starter.
-                    IConfigurationSource source = ConfigurationManager.GetSection("activerecord") as IConfigurationSource;
-                    ActiveRecordStarter.Initialize(typeof(DataAccessHelper).Assembly, source);
-                    _initialized = true;
+                    if (!_initialized)
+                    {
+                        // A missing or differently typed section leaves source null, which is
+                        // passed on to the starter.
+                        IConfigurationSource source = ConfigurationManager.GetSection("activerecord") as IConfigurationSource;
+                        ActiveRecordStarter.Initialize(typeof(DataAccessHelper).Assembly, source);
+                        _initialized = true;
+                    }
                 }
             }
             catch (Exception e)
