@@ -15,7 +15,7 @@ namespace DataAccess
   /// </summary>
   public  class ConciliacionMensualBO
     {
-      private long _idconsiliacionMensual;
+      private long _idConsolidacionMensual;
       private string _nombreServicio;
       private int _idServicio;
       private int _idEnvio;
@@ -23,14 +23,10 @@ namespace DataAccess
       private decimal _pesoTotal;
       private DateTime _fecha;
 
-      /// <summary>
-      /// The property name differs from its backing field name. The value is read from the
-      /// IdConsolidacionMensual column.
-      /// </summary>
       public long IdConsolidacionMensual
       {
-          get { return _idconsiliacionMensual; }
-          set { _idconsiliacionMensual = value; }
+          get { return _idConsolidacionMensual; }
+          set { _idConsolidacionMensual = value; }
       }
 
 
@@ -126,7 +122,7 @@ namespace DataAccess
 
                   ConciliacionMensualBO cmbo = new ConciliacionMensualBO();
 
-                  cmbo._idconsiliacionMensual = DataHelper.GetValue<long>(dr["IdConsolidacionMensual"]);
+                  cmbo._idConsolidacionMensual = DataHelper.GetValue<long>(dr["IdConsolidacionMensual"]);
                   cmbo._nombreServicio = DataHelper.GetValue<string>(dr["NombreServicio"]);
                   cmbo._idServicio = DataHelper.GetValue<int>(dr["IdServicio"]);
                   cmbo._idEnvio = DataHelper.GetValue<int>(dr["IdEnvio"]);
