@@ -93,12 +93,12 @@ namespace DataAccess
 
             using (SqlConnection Conexion = new SqlConnection(this.connectionString))
             {
-                SqlDataAdapter sdaDescuentos = null;
+                SqlDataAdapter sda = null;
                 SqlCommand sqlComando = null;
                 try
                 {
                     Conexion.Open();
-                    sdaDescuentos = new SqlDataAdapter();
+                    sda = new SqlDataAdapter();
                     sqlComando = new SqlCommand();
                     sqlComando.CommandType = CommandType.StoredProcedure;                    
                     sqlComando.CommandText = "usp_GetFiltraPaquetes";                    
@@ -116,8 +116,8 @@ namespace DataAccess
                     sqlComando.Parameters.Add("@GATEWAY", System.Data.SqlDbType.NVarChar, 10);
                     sqlComando.Parameters["@GATEWAY"].Value = _gateway;
                     sqlComando.Connection = Conexion;
-                    sdaDescuentos.SelectCommand = sqlComando;
-                    sdaDescuentos.Fill(ds);
+                    sda.SelectCommand = sqlComando;
+                    sda.Fill(ds);
                 }
                 catch (SqlException sqlEx)
                 {
@@ -130,9 +130,9 @@ namespace DataAccess
                         Conexion.Close();
                     }
 
-                    if (sdaDescuentos != null)
+                    if (sda != null)
                     {
-                        sdaDescuentos.Dispose();
+                        sda.Dispose();
                     }
 
                     if (sqlComando != null)
@@ -151,13 +151,13 @@ namespace DataAccess
             DataSet ds = new DataSet();
             using (SqlConnection Conexion = new SqlConnection(this.connectionString))
             {
-                SqlDataAdapter sdaGeneral = null;
+                SqlDataAdapter sda = null;
                 SqlCommand sqlComando = null;
 
                 try
                 {
                     Conexion.Open();
-                    sdaGeneral= new SqlDataAdapter();
+                    sda = new SqlDataAdapter();
                     sqlComando = new SqlCommand();
                     sqlComando.CommandType = CommandType.StoredProcedure;
                     // The brackets quote the procedure name as an identifier.
@@ -167,8 +167,8 @@ namespace DataAccess
                     sqlComando.Parameters.Add("@NO_PAQUETE", System.Data.SqlDbType.Int); 
                     sqlComando.Parameters["@NO_PAQUETE"].Value = _numeroPaquete;
 
-                    sdaGeneral.SelectCommand = sqlComando;
-                    sdaGeneral.Fill(ds);
+                    sda.SelectCommand = sqlComando;
+                    sda.Fill(ds);
 
                 }
                 catch (SqlException sqlEx)
@@ -182,9 +182,9 @@ namespace DataAccess
                         Conexion.Close();
                     }
 
-                    if (sdaGeneral != null)
+                    if (sda != null)
                     {
-                        sdaGeneral.Dispose();
+                        sda.Dispose();
                     }
 
                     if (sqlComando != null)
