@@ -377,10 +377,10 @@ namespace DataAccess
             Database db = DatabaseFactory.CreateDatabase();
             // The country, area, zone and document type objects are built once from the arguments
             // and shared by every returned row. They are not read from the row's own columns.
-            PAISBO pp = new PAISBO(p);
-            AREABO aa = new AREABO(a);
-            ZONABO zz = new ZONABO(z);
-            TIPODOCUMENTOBO tt = new TIPODOCUMENTOBO(t);
+            PAISBO pais = new PAISBO(p);
+            AREABO area = new AREABO(a);
+            ZONABO zona = new ZONABO(z);
+            TIPODOCUMENTOBO tipoDocumento = new TIPODOCUMENTOBO(t);
 
             // The subquery casts every IDENTIFICACION in the country to int, so it fails on any
             // value that cannot be converted. IsNull turns an empty country into 0. The maximum is
@@ -407,7 +407,7 @@ namespace DataAccess
                 {
                     ClienteBoxBO box = new ClienteBoxBO();
                     box._ID = DataHelper.GetValue<int>(dr["ID"]);
-                    box._PAIS = pp;
+                    box._PAIS = pais;
                     box._IDENTIFICACION = DataHelper.GetValue<string>(dr["IDENTIFICACION"]);
                     box._TIPOIDENTIFICADOR = DataHelper.GetValue<int>(dr["TIPOIDENTIFICADOR"]);
                     box._NOMBRE = DataHelper.GetValue<string>(dr["NOMBRE"]);
@@ -421,8 +421,8 @@ namespace DataAccess
                     box._CODIGO = DataHelper.GetValue<string>(dr["CODIGO"]);
                     box._NOMBRECOMPLETO = DataHelper.GetValue<string>(dr["NOMBRECOMPLETO"]);
                     box._COMPANNIA = DataHelper.GetValue<string>(dr["COMPANNIA"]);
-                    box._AREA = aa;
-                    box._ZONA = zz;
+                    box._AREA = area;
+                    box._ZONA = zona;
                     box._Tmp = DataHelper.GetValue<int>(dr["Tmp"]);
                     box._FACTURABLE = DataHelper.GetValue<int>(dr["FACTURABLE"]);
                     box._COMPLEMENTO = DataHelper.GetValue<string>(dr["COMPLEMENTO"]);
@@ -433,7 +433,7 @@ namespace DataAccess
                     // The document number and password are always returned empty here, although
                     // the query selects the password column.
                     box._NUMERODOCUMENTO = "";
-                    box._TIPODOCUMENTO = tt;
+                    box._TIPODOCUMENTO = tipoDocumento;
                     box._password = "";
 
                     list.Add(box);

@@ -96,9 +96,9 @@ namespace DataAccess
         public static TransportObjects.DataProviderCollection ToDataProviderCollection(DataProviderBO[] array)
         {
             TransportObjects.DataProviderCollection col = new TransportObjects.DataProviderCollection();
-            foreach (DataProviderBO cliente in array)
+            foreach (DataProviderBO dataProvider in array)
             {
-                col.Add(cliente);
+                col.Add(dataProvider);
             }
             return col;
         }

@@ -196,9 +196,9 @@ namespace DataAccess
             List<TransportObjects.EnvioDetalle> c = new List<TransportObjects.EnvioDetalle>();
             if (array != null)
             {
-                foreach (EnvioDetalleBO solb in array)
+                foreach (EnvioDetalleBO item in array)
                 {
-                    c.Add(solb.ToEnvioDetalle());
+                    c.Add(item.ToEnvioDetalle());
                 }
             }
             return c.ToArray();

@@ -238,12 +238,12 @@ namespace DataAccess
 
             // Each address goes through the implicit conversion, so the returned lists hold
             // transport copies.
-            foreach (MailAddressBO start in this.To)
-                ret.To.Add(start);
-            foreach (MailAddressBO start in this.BCC)
-                ret.Bcc.Add(start);
-            foreach (MailAddressBO start in this.CC)
-                ret.CC.Add(start);
+            foreach (MailAddressBO address in this.To)
+                ret.To.Add(address);
+            foreach (MailAddressBO address in this.BCC)
+                ret.Bcc.Add(address);
+            foreach (MailAddressBO address in this.CC)
+                ret.CC.Add(address);
             return ret;
         }
 
