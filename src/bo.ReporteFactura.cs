@@ -302,7 +302,7 @@ namespace DataAccess
 
                     // Sums Monto across every row of every requested invoice, not per invoice; for
                     // rows of 10, 5 and 7.50 the total is 22.50.
-                    totalMonto += +item.Monto;
+                    totalMonto += item.Monto;
                     lista.Add(item);
                 }
             }
