@@ -21,8 +21,7 @@ namespace DataAccess
         public DataSet ObtenerPaquetesCliente(string cliente, string courier, int numero)
         {
             CSDataAccess csda = new CSDataAccess(this.connectionString);
-            DataSet ds = csda.ObtenerPaquetesCliente(cliente, courier, numero);
-            return ds;
+            return csda.ObtenerPaquetesCliente(cliente, courier, numero);
         }
         /// <summary>
         /// Filters by package number only, passing empty strings for every text filter of the
@@ -31,14 +30,12 @@ namespace DataAccess
         public DataSet GetFiltraPaquetes(int _numeroPaquete)
         {
             CSDataAccess csda = new CSDataAccess(this.connectionString);
-            DataSet ds = csda.GetFiltraPaquetes("", _numeroPaquete, "", "", "", "");
-            return ds;
+            return csda.GetFiltraPaquetes("", _numeroPaquete, "", "", "", "");
         }
         public DataSet ObtenerInfoTracking(int _numeroPaquete)
         {
             CSDataAccess csda = new CSDataAccess(this.connectionString);
-            DataSet ds = csda.GetInfoTracking(_numeroPaquete);
-            return ds;
+            return csda.GetInfoTracking(_numeroPaquete);
         }
     }
 }
