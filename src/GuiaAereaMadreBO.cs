@@ -4,9 +4,6 @@ using Castle.ActiveRecord;
 using TransportObjects;
 namespace DataAccess
 {
-    using System.Collections.Generic;
-
-
     /// <summary>
     /// Maps the GuiaAereaMadre table with an optional link to a country row through the ID column.
     /// </summary>
