@@ -110,9 +110,9 @@ namespace DataAccess
             CutOffTimeCollection cutOffTimes = new CutOffTimeCollection();
             if (array != null)
             {
-                foreach (CutOffTimeBO ac in array)
+                foreach (CutOffTimeBO ctbo in array)
                 {
-                    cutOffTimes.Add(ac.ToCutOffTime());
+                    cutOffTimes.Add(ctbo.ToCutOffTime());
                 }
             }
             return cutOffTimes;

@@ -184,9 +184,9 @@ namespace DataAccess
             DiscrepanciaEnvioCollection discrepanciaEnvios = new DiscrepanciaEnvioCollection();
             if (array != null)
             {
-                foreach (DiscrepanciaEnvioBO ac in array)
+                foreach (DiscrepanciaEnvioBO debo in array)
                 {
-                    discrepanciaEnvios.Add(ac.ToDiscrepanciaEnvio());
+                    discrepanciaEnvios.Add(debo.ToDiscrepanciaEnvio());
                 }
             }
             return discrepanciaEnvios;

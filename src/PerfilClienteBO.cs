@@ -70,9 +70,9 @@ namespace DataAccess
         public static TransportObjects.PerfilClienteCollection ToPerfilClienteCollection(PerfilClienteBO[] collection)
         {
             TransportObjects.PerfilClienteCollection resp = new TransportObjects.PerfilClienteCollection();
-            foreach (PerfilClienteBO dest in collection)
+            foreach (PerfilClienteBO item in collection)
             {
-                resp.Add(dest.ToPerfilCliente());
+                resp.Add(item.ToPerfilCliente());
             }
             return resp;
         }
